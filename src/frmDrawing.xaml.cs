@@ -64,7 +64,7 @@ namespace FRP_Slab
             txtMember.Text = Variables.VariableOfInformation.Member;
             txtDate.Text = Variables.VariableOfInformation.Date;
 
-            txtNameSection.Text = Settings.Default.SectionOfMember;
+            txtNameSection.Text = Variables.VariableOfDrawing.SectionOfMember;
 
             douSlabDepth = Variables.VariableOfCrossSectionGeometry.SlabHeight;
             douDistBetBeam = Variables.VariableOfDrawing.DistBetBeam;

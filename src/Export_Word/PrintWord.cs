@@ -72,6 +72,14 @@ namespace FRP_Slab.Export_Word
             }
         }
 
+        /// <summary>
+        /// Replaces the text that the template's bookmark of this name marks.
+        /// </summary>
+        public void WriteBookmark(string Bookmark, string Value)
+        {
+            doc.Bookmarks[Bookmark].Range.Text = Value;
+        }
+
         public void WriteTableValue(string Value, int indexTable, int row, int column)
         {
 

@@ -11,6 +11,7 @@ namespace Microsoft.Office.Interop.Word
     /// </summary>
     [Guid("0002094E-0000-0000-C000-000000000046")]
     [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport]
     [DefaultMember("Range")]
     public interface Cell

@@ -13,6 +13,7 @@ namespace Microsoft.Office.Interop.Word
     [ComImport]
     [Guid("0002096C-0000-0000-C000-000000000046")]
     [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [DefaultMember("Item")]
     public interface Documents : IEnumerable
     {

@@ -1,0 +1,50 @@
+using FRP_Slab.Solutions.StandardTR55;
+using FRP_Slab.Variables;
+using Xunit;
+
+namespace FRP_Slab.Tests
+{
+    public class StandardTR55Tests
+    {
+        /// <summary>
+        /// Runs the calculation the way frmStandardTR55 does; returns Mrb (kNm) and A_f (mm²).
+        /// </summary>
+        static double[] Design(out BalancedMomentMrb balanced, out AreaOfFRP area)
+        {
+            balanced = new BalancedMomentMrb();
+            area = new AreaOfFRP();
+            double Mrb = balanced.BalancedMoment(VariableOfSteel.Asb, VariableOfSteel.d1, VariableOfSteel.Ast, VariableOfSteel.d2);
+            double Af = area.AfAreaOfFRP(Mrb, VariableOfBendingMoment.MomentRD, VariableOfBendingMoment.MomentO,
+                VariableOfSteel.Asb, VariableOfSteel.d1, VariableOfSteel.Ast, VariableOfSteel.d2);
+            return new[] { Mrb, Af };
+        }
+
+        [Fact]
+        public void BelowBalancedMomentTheAreaCarriesTheAddedMoment()
+        {
+            Inputs.SetTR55Slab(40);
+
+            double[] result = Design(out _, out _);
+
+            // ε_fu = min(0.017 / 1.54, 0.008) = 0.008; c = 150 / (0.008 / 0.0035 + 1) = 45.65;
+            // z = 125 - 0.45 c = 104.46; Mrb = 0.67 x 20 x 1000 x 0.9c x (z + 25)
+            // - 434.78 x 753.98 x 25 = 63.08 kNm.
+            Assert.Equal(63.08, result[0], 2);
+            // A_f = (40 - 20) kNm / (0.008 x 150000 x 104.46) = 159.56 mm².
+            Assert.Equal(159.56, result[1], 2);
+        }
+
+        [Fact]
+        public void AboveBalancedMomentTheAreaComesFromTheFRPForceAndStress()
+        {
+            Inputs.SetTR55Slab(70);
+
+            double[] result = Design(out _, out AreaOfFRP area);
+
+            // c from the moment about the bottom face is 51.35 mm, F_f = 288423 N and
+            // f_f = 150000 x (0.0035 x 98.65 / 51.35 - ε_cit) = 936.3 MPa: A_f = 308.04 mm².
+            Assert.Equal(308.04, result[1], 2);
+            Assert.Contains("> M_rb", area.strbAreaOfFRP.ToString());
+        }
+    }
+}

@@ -158,7 +158,20 @@ namespace FRP_Slab
                 txtFiBottomDist.Text = "0";
                 txtDistSteelBottom.Text = "0";
             }
-                        
+
+            // Setting IsChecked raises Checked or Unchecked, which write the flag back to
+            // VariableOfSteel. The top area is not saved: it is cleared, then recomputed from the
+            // restored diameter and spacing.
+            chkTopSteelArea.IsChecked = VariableOfSteel.checkAreaTopSteel;
+            fiT = VariableOfSteel.fiTop;
+            fiTdist = VariableOfSteel.fiDistTop;
+            d2 = VariableOfSteel.d2;
+            txtFiTop.Text = fiT.ToString();
+            txtFiTopDist.Text = fiTdist.ToString();
+            txtDistSteelTop.Text = d2.ToString();
+            AsT = 0;
+            txtAreaSteelTop.Text = AsT.ToString("f0");
+            AreaOfTopSteel();
 
 
             // The fields are filled last; each TextChanged calls CheckValueChanged, so loaded
@@ -844,11 +857,13 @@ namespace FRP_Slab
         #region STEEL TOP
 
         /// <summary>
-        /// Only wired to Checked, so clearing the box never reaches the else branch and the
-        /// top-area and cover boxes stay enabled.
+        /// Wired to Checked and Unchecked: writes the flag to VariableOfSteel and enables or
+        /// disables the top-area and cover boxes.
         /// </summary>
         private void chkTopSteelArea_Checked(object sender, RoutedEventArgs e)
         {
+            checkAreaTop = chkTopSteelArea.IsChecked == true;
+            VariableOfSteel.checkAreaTopSteel = checkAreaTop;
             if (chkTopSteelArea.IsChecked == true)
             {
                 txtAreaSteelTop.IsEnabled = true;
@@ -897,6 +912,7 @@ namespace FRP_Slab
             // leaves the top area at its last value.
             if (double.TryParse(txtFiTop.Text, out fiT)) fiT = double.Parse(txtFiTop.Text);
             else fiT = 0;
+            VariableOfSteel.fiTop = fiT;
             AreaOfTopSteel();
         }
 
@@ -917,6 +933,7 @@ namespace FRP_Slab
         {
             if (double.TryParse(txtFiTopDist.Text, out fiTdist)) fiTdist = double.Parse(txtFiTopDist.Text);
             else fiTdist = 0;
+            VariableOfSteel.fiDistTop = fiTdist;
             AreaOfTopSteel();
         }
 
@@ -944,6 +961,7 @@ namespace FRP_Slab
             // spacing changes and recomputes it.
             if (double.TryParse(txtAreaSteelTop.Text, out AsT)) AsT = double.Parse(txtAreaSteelTop.Text);
             else AsT = 0;
+            VariableOfSteel.Ast = AsT;
         }
 
         private void txtDistSteelTop_PreviewTextInput(object sender, TextCompositionEventArgs e)
@@ -961,15 +979,16 @@ namespace FRP_Slab
 
         private void txtAreaSteelTop_TextChanged(object sender, TextChangedEventArgs e)
         {
+            // Pushes AsT into VariableOfSteel whenever AreaOfTopSteel rewrites the shown area.
+            VariableOfSteel.Ast = AsT;
             CheckValueChanged();
         }
 
         private void txtDistSteelTop_LostFocus(object sender, RoutedEventArgs e)
         {
-            // The top cover d2 is parsed and kept only in this window; no VariableOfSteel field
-            // receives it.
             if (double.TryParse(txtDistSteelTop.Text, out d2)) d2 = double.Parse(txtDistSteelTop.Text);
             else d2 = 0;
+            VariableOfSteel.d2 = d2;
         }
         #endregion
 

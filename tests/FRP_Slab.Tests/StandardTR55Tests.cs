@@ -1,3 +1,4 @@
+using System;
 using FRP_Slab.Solutions.StandardTR55;
 using FRP_Slab.Variables;
 using Xunit;
@@ -45,6 +46,27 @@ namespace FRP_Slab.Tests
             // f_f = 150000 x (0.0035 x 98.65 / 51.35 - ε_cit) = 936.3 MPa: A_f = 308.04 mm².
             Assert.Equal(308.04, result[1], 2);
             Assert.Contains("> M_rb", area.strbAreaOfFRP.ToString());
+        }
+
+        [Fact]
+        public void TopBarsTakeTheCompressionSteelBranches()
+        {
+            Inputs.SetTR55Slab(110);
+            double[] without = Design(out _, out _);
+            // MainWindow.AreaOfTopSteel: (int)(1000 / 150) + 1 = 7 bars of 12 mm, 791.68 mm².
+            VariableOfSteel.Ast = Math.Pow(6, 2) * Math.PI * 7;
+            VariableOfSteel.d2 = 25;
+
+            double[] with = Design(out BalancedMomentMrb balanced, out AreaOfFRP area);
+
+            // Mrb gains (500 / 1.15) x 791.68 x (150 - 25) = 43.03 kNm.
+            Assert.Equal(106.10, with[0], 2);
+            // Still above Mrb: c = 48.95 mm from the moment with the top bars, A_f = F_f / f_f.
+            Assert.Equal(580.82, with[1], 2);
+            Assert.NotEqual(without[0], with[0]);
+            Assert.NotEqual(without[1], with[1]);
+            Assert.Contains("A_st", balanced.strbBalancedMomentMrb.ToString());
+            Assert.Contains("A_st", area.strbAreaOfFRP.ToString());
         }
     }
 }

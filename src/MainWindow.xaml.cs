@@ -113,14 +113,19 @@ namespace FRP_Slab
 
 
             // Setting Text selects the matching list item, and that raises SelectionChanged, which
-            // resets results and overwrites the coefficients read further down.
+            // resets results and writes the code's default coefficients into the boxes and the
+            // Variable classes, so the stored coefficients are read before it.
+            double storedYmf = VariableOfFRP.PartialCoef;
+            double storedFieConc = VariableOfConc.CreepCoef;
+            double storedYmc = VariableOfConc.PartialCoef;
+            double storedYms = VariableOfSteel.PartialCoef;
             cboDesignCode.Text = VariableOfDesignCode.Standard;
 
             /*Input frp*/
             cboTypeSealStrip.Text = VariableOfFRP.Type;
-            // Read after the combo boxes are set, so the stored coefficient replaces whatever the
+            // Set after the combo boxes, so the stored coefficient replaces whatever the
             // design-code handler wrote into ymf.
-            ymf = VariableOfFRP.PartialCoef;
+            ymf = storedYmf;
 
             /*Input Geometry*/
             width = VariableOfCrossSectionGeometry.SlabWidth;
@@ -132,13 +137,13 @@ namespace FRP_Slab
 
             /*Input Concrete*/
             cboClassConc.Text = VariableOfConc.Class;
-            fieConc = VariableOfConc.CreepCoef;
-            ymc = VariableOfConc.PartialCoef;
+            fieConc = storedFieConc;
+            ymc = storedYmc;
 
             /*Input Steel Bars*/
             Es = VariableOfSteel.Es;
             fyk = VariableOfSteel.fyk;
-            yms = VariableOfSteel.PartialCoef;
+            yms = storedYms;
 
             // Setting IsChecked raises Checked or Unchecked, and those handlers write the flag
             // back to VariableOfSteel and enable or disable the bottom-bar boxes.
@@ -1102,13 +1107,13 @@ namespace FRP_Slab
         /// </summary>
         private void btnSolution_Click(object sender, RoutedEventArgs e)
         {
-            if (cboDesignCode.Text == "")
+            if (cboDesignCode.SelectedItem == null)
             {
                 MessageBox.Show("Please assigning standard of design code", "WARNING", MessageBoxButton.OK, MessageBoxImage.Warning);
                 cboDesignCode.Focus();
                 return;
             }
-            if (cboTypeSealStrip.Text == "")
+            if (cboTypeSealStrip.SelectedItem == null)
             {
                 MessageBox.Show("Please assigning type of build seal strip", "WARNING", MessageBoxButton.OK, MessageBoxImage.Warning);
                 cboTypeSealStrip.Focus();
@@ -1142,18 +1147,17 @@ namespace FRP_Slab
                 btnAssignMoment.Focus();
                 return;
             }
-            if (cboClassConc.Text == "")
+            if (cboClassConc.SelectedItem == null)
             {
                 MessageBox.Show("Please assigning concrete strength class", "WARNING", MessageBoxButton.OK, MessageBoxImage.Warning);
                 cboClassConc.Focus();
                 return;
             }
-            // A zero creep coefficient counts as missing, and focus moves to the concrete
-            // partial-coefficient box.
+            // A zero creep coefficient counts as missing, and focus moves to the creep box.
             if (fieConc == 0)
             {
                 MessageBox.Show("Please assigning creep coefficient of concrete strength", "WARNING", MessageBoxButton.OK, MessageBoxImage.Warning);
-                txtPartialCoefConcrete.Focus();
+                txtCreepCoef.Focus();
                 return;
             }
             if (ymc == 0)
@@ -1255,8 +1259,13 @@ namespace FRP_Slab
             this.txtMember.Text = VariableOfInformation.Member;
             this.txtDate.Text = VariableOfInformation.Date;
 
-            txtMoment0.Text = VariableOfBendingMoment.MomentO.ToString("f2");
-            txtMomentRequ.Text = VariableOfBendingMoment.MomentRD.ToString("f2");
+            // Only a moment whose value changed is written back: rewriting the same value as "f2"
+            // text would raise TextChanged and clear the results the closing window has just set.
+            double shown;
+            if (!double.TryParse(txtMoment0.Text, out shown) || shown != VariableOfBendingMoment.MomentO)
+                txtMoment0.Text = VariableOfBendingMoment.MomentO.ToString("f2");
+            if (!double.TryParse(txtMomentRequ.Text, out shown) || shown != VariableOfBendingMoment.MomentRD)
+                txtMomentRequ.Text = VariableOfBendingMoment.MomentRD.ToString("f2");
             btnResult.IsEnabled = ResultStatus;
             btnDrawing.IsEnabled = DrawingStatus;
         }

@@ -49,6 +49,19 @@ namespace FRP_Slab.Tests
         }
 
         [Fact]
+        public void MomentOfTheRequiredAreaIsTheRequiredMoment()
+        {
+            Inputs.SetTR55Slab(70);
+
+            double[] result = Design(out _, out AreaOfFRP area);
+            double Mr = area.MrAreaOfFRP(result[0], 70, 20, result[1], VariableOfSteel.Asb, VariableOfSteel.d1);
+
+            // The same 0.67 fck / γc block as the neutral axis it was sized with; its 0.27 and
+            // 0.6 coefficients round 0.67 x 0.9 x 0.45 and 0.67 x 0.9.
+            Assert.Equal(70, Mr / 1e6, 0.1);
+        }
+
+        [Fact]
         public void TopBarsTakeTheCompressionSteelBranches()
         {
             Inputs.SetTR55Slab(110);

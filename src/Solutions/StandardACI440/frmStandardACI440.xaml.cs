@@ -33,7 +33,7 @@ namespace FRP_Slab.Solutions.StandardACI440
 
             txtTypeFRP.Text = StanACI440.typeOfFRP;
             txtThicknessFRP.Text = StanACI440.tf.ToString();
-            txtWidthFRP.Text = StanACI440.b.ToString();
+            txtWidthFRP.Text = StanACI440.bf.ToString();
             txtAreaFRP.Text = StanACI440.Af.ToString();
             // A nonzero saved count, from an earlier Next, is kept; zero means none yet, so a
             // count is proposed.

@@ -214,13 +214,14 @@ namespace FRP_Slab.Solutions.StandardFIB14
         }
         private double _Mu;
         /// <summary>
-        /// The setter ignores the assigned value and stores 1.2·Mdl + 1.6·Mll. For example, Mdl =
-        /// 20e6 and Mll = 10e6 N·mm give Mu = 40e6 N·mm. Step12 compares this value with MRd.
+        /// The setter ignores the assigned value and stores the FIB combination 1.35·Mdl +
+        /// 1.5·Mll. For example, Mdl = 20e6 and Mll = 10e6 N·mm give Mu = 42e6 N·mm. Step12
+        /// compares this value with MRd.
         /// </summary>
         public double Mu
         {
             get { return _Mu; }
-            set { _Mu = 1.2 * Mdl + 1.6 * Mll; }
+            set { _Mu = 1.35 * Mdl + 1.5 * Mll; }
         }
         #endregion
         #region prelminary calculation

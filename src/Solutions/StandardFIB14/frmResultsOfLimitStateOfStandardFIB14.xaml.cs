@@ -39,6 +39,7 @@ namespace FRP_Slab.Solutions.StandardFIB14
             txtConcElasticModule.Text = VariableOfConc.Ecm.ToString("f0");
             txtConcCharCompressive.Text = VariableOfConc.fck.ToString("f0");
             txtConcPartialCoef.Text = VariableOfConc.PartialCoef.ToString("f2");
+            txtConcCreepCoef.Text = VariableOfConc.CreepCoef.ToString("f2");
             txtSteelElasticModule.Text = VariableOfSteel.Es.ToString("f0");
             txtSteelCharYield.Text = VariableOfSteel.fyk.ToString("f0");
             txtSteelPartialCoef.Text = VariableOfSteel.PartialCoef.ToString("f2");
@@ -65,6 +66,8 @@ namespace FRP_Slab.Solutions.StandardFIB14
             txtFRPTypeResult.Text = VariableOfFRP.Type;
             txtWidthResult.Text = VariableOfCrossSectionGeometry.SlabWidth.ToString("f0");
             txtAfResult.Text = StanFIB14.TotalAreaFRP.ToString("f0");
+            // The moment resistance of the applied strips, the counterpart of TR 55's Map.
+            txtMapResult.Text = (StanFIB14.MRd / Math.Pow(10, 6)).ToString("f2");
         }
 
         private void btnOk_Click(object sender, RoutedEventArgs e)

@@ -33,7 +33,7 @@ namespace FRP_Slab.Solutions.StandardFIB14
             txtMu.Text = (StanFIB14.Mu / Math.Pow(10, 6)).ToString("f2");
             txtTypeFRP.Text = StanFIB14.typeOfFRP;
             txtThicknessFRP.Text = StanFIB14.tf.ToString();
-            txtWidthFRP.Text = StanFIB14.b.ToString();
+            txtWidthFRP.Text = StanFIB14.bf.ToString();
             txtAreaFRP.Text = StanFIB14.Af.ToString();
             // A nonzero count was stored by Next, so going Back keeps the user's choice. Zero
             // means none was chosen yet, so the suggested count from NumberOfFRPStrip is shown.

@@ -466,8 +466,9 @@ namespace FRP_Slab.Solutions.StandardTR55
             if (M > Mrb)
             {
                 // Horizontal force equilibrium means bottom steel plus FRP minus top steel equals
-                // the concrete block force (0.9 fck / rc) x bf x c, and this solves for c.
-                c = (Asb * fyk / rs + ff * Af - Ast * fyk / rs) / ((0.9 * fck / rc) * bf);
+                // the concrete block force (0.67 fck / rc) x bf x 0.9 c, the same stress block as
+                // BalancedMomentMrb and NeutralAxisStrengthen, and this solves for c.
+                c = (Asb * fyk / rs + ff * Af - Ast * fyk / rs) / ((0.67 * 0.9 * fck / rc) * bf);
                 // Moments are taken about the top face, with the compression centroid at 0.45c.
                 // The result is in N·mm, not kNm.
                 Mn = Asb * fyk / rs * (d - 0.45 * c) + ff * Af * (h - 0.45 * c) - Ast * fyk / rs * (0.45 * c - d2);

@@ -39,6 +39,7 @@ namespace FRP_Slab.Solutions.StandardTR55
             txtConcElasticModule.Text = VariableOfConc.Ecm.ToString("f0");
             txtConcCharCompressive.Text = VariableOfConc.fck.ToString("f0");
             txtConcPartialCoef.Text = VariableOfConc.PartialCoef.ToString("f2");
+            txtConcCreepCoef.Text = VariableOfConc.CreepCoef.ToString("f2");
 
             //鉄筋の性状
             txtSteelElasticModule.Text = VariableOfSteel.Es.ToString("f0");

@@ -94,6 +94,7 @@ namespace FRP_Slab
             txtWidthFRP.Text = douFRPWidth.ToString();
             douFRPThickness = Variables.VariableOfFRP.Thickness;
             txtThicknessFRP.Text = douFRPThickness.ToString();
+            txtAreaFRP.Text = Variables.VariableOfFRP.CrossSectionalA.ToString();
             
             douFRPNumberStrip = Variables.VariableOfResult.NumberOfStrips;
             // Strip pitch = slab width / strips in that width. Example: 1000 / 4 = 250. A strip

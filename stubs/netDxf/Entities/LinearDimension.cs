@@ -56,7 +56,7 @@ namespace netDxf.Entities
             return Add(origin, u, Dot(new Vector2(point.X - origin.X, point.Y - origin.Y), u));
         }
 
-        internal string Measurement
+        string Measurement
         {
             get
             {

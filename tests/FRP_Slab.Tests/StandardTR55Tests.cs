@@ -42,9 +42,10 @@ namespace FRP_Slab.Tests
 
             double[] result = Design(out _, out AreaOfFRP area);
 
-            // c from the moment about the bottom face is 51.35 mm, F_f = 288423 N and
-            // f_f = 150000 x (0.0035 x 98.65 / 51.35 - ε_cit) = 936.3 MPa: A_f = 308.04 mm².
-            Assert.Equal(308.04, result[1], 2);
+            // c from the moment about the bottom face is 51.35 mm, F_f = 288423 N and, with
+            // E_cm = 33 GPa for C 30/37, f_f = 150000 x (0.0035 x 98.65 / 51.35 - ε_cit)
+            // = 936.5 MPa: A_f = 307.98 mm².
+            Assert.Equal(307.98, result[1], 2);
             Assert.Contains("> M_rb", area.strbAreaOfFRP.ToString());
         }
 
@@ -74,12 +75,24 @@ namespace FRP_Slab.Tests
 
             // Mrb gains (500 / 1.15) x 791.68 x (150 - 25) = 43.03 kNm.
             Assert.Equal(106.10, with[0], 2);
-            // Still above Mrb: c = 48.95 mm from the moment with the top bars, A_f = F_f / f_f.
-            Assert.Equal(580.82, with[1], 2);
+            // Still above Mrb: c = 48.95 mm from the moment with the top bars; about the concrete
+            // force the top bars act with the bottom bars, F_f = 603774 N, A_f = F_f / f_f.
+            Assert.Equal(596.57, with[1], 2);
             Assert.NotEqual(without[0], with[0]);
             Assert.NotEqual(without[1], with[1]);
             Assert.Contains("A_st", balanced.strbBalancedMomentMrb.ToString());
             Assert.Contains("A_st", area.strbAreaOfFRP.ToString());
+            // The moment of that area, with the top bars adding to it, is the required moment.
+            double Mr = area.MrAreaOfFRP(with[0], 110, 20, with[1], VariableOfSteel.Asb, VariableOfSteel.d1,
+                VariableOfSteel.Ast, VariableOfSteel.d2);
+            Assert.Equal(110, Mr / 1e6, 0.1);
+
+            // Top bars with no depth to them are not compression steel, as the report says.
+            VariableOfSteel.d2 = 0;
+            double[] noDepth = Design(out balanced, out _);
+            Assert.Equal(without[0], noDepth[0], 6);
+            Assert.Equal(without[1], noDepth[1], 6);
+            Assert.DoesNotContain("A_st", balanced.strbBalancedMomentMrb.ToString());
         }
     }
 }

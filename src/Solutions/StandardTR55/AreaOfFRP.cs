@@ -319,7 +319,7 @@ namespace FRP_Slab.Solutions.StandardTR55
             // bottom steel acts on lever arm z, the top steel on 0.45c - d2, and the FRP at the
             // bottom face on z + (h - d). For example, Mr 5e7, a bottom-steel term of 3e7 and z +
             // (h - d) of 200 give Ff = 100000 N.
-            double Ff = (Mr - (fyk / rs) * Asb * z + (fyk / rs) * Ast * (0.45 * c - d2)) / (z + (h - d));
+            double Ff = (Mr - (fyk / rs) * Asb * z - (fyk / rs) * Ast * (0.45 * c - d2)) / (z + (h - d));
             #region stringBuilder
             strbFf.Clear();
             strbFf.Append(strbc);
@@ -424,11 +424,16 @@ namespace FRP_Slab.Solutions.StandardTR55
         public double AfAreaOfFRP(double Mrb, double M, double Mo, double Asb, double d1, double Ast = 0, double d2 = 0)
         {
             #region StringBuilder
-            // strbAreaOfFRP and strbAreaOfFRPHead are never cleared. Each call therefore appends
-            // another heading and another report after any earlier text.
+            // The report builders are cleared, so each call holds one heading and one report.
+            strbAreaOfFRP.Clear();
+            strbAreaOfFRPHead.Clear();
+            strbAreaOfFRPResult.Clear();
             strbAreaOfFRPHead.AppendFormat("THE APPROXIAMTE AREA OF FRP REQUIRED:\n");
             strbAreaOfFRP.Append(strbAreaOfFRPHead);
             #endregion
+            // Top bars with no depth d2 are not compression steel, as the single-layer report
+            // text takes them; BalancedMomentMrb does the same.
+            if (d2 == 0) Ast = 0;
 
             double Af;
             // A moment equal to Mrb takes the simpler M_add route. Only a moment strictly greater
@@ -445,6 +450,7 @@ namespace FRP_Slab.Solutions.StandardTR55
         }
         public double MrAreaOfFRP(double Mrb, double M, double Mo, double Af, double Asb, double d1, double Ast = 0, double d2 = 0)
         {
+            if (d2 == 0) Ast = 0;
             double z = BalancedMomentMrb.z;
             double efu = BalancedMomentMrb.efu;
             double Efd = EfdDesignElasticModulus();
@@ -471,7 +477,7 @@ namespace FRP_Slab.Solutions.StandardTR55
                 c = (Asb * fyk / rs + ff * Af - Ast * fyk / rs) / ((0.67 * 0.9 * fck / rc) * bf);
                 // Moments are taken about the top face, with the compression centroid at 0.45c.
                 // The result is in N·mm, not kNm.
-                Mn = Asb * fyk / rs * (d - 0.45 * c) + ff * Af * (h - 0.45 * c) - Ast * fyk / rs * (0.45 * c - d2);
+                Mn = Asb * fyk / rs * (d - 0.45 * c) + ff * Af * (h - 0.45 * c) + Ast * fyk / rs * (0.45 * c - d2);
             }
             else
             {

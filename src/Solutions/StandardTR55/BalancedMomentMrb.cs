@@ -86,6 +86,9 @@ namespace FRP_Slab.Solutions.StandardTR55
 
             // d1 is measured from the bottom face, so h - d equals d1 in the formula below.
             double d = h - d1;
+            // Top bars with no depth d2 are not compression steel, as the singly reinforced
+            // report text below takes them.
+            if (d2 == 0) Ast = 0;
 
             // This call must come before the report text is assembled. It sets efu and fills
             // strbDepthToNeutralAxis, which is appended further down.
@@ -102,8 +105,7 @@ namespace FRP_Slab.Solutions.StandardTR55
             strbBalancedMomentMrb.Clear();
             strbBalancedMomentMrb.AppendFormat("BALANCED MOMENT OF RESISTANCE (M_rb).\n");
 
-            // The singly reinforced text is chosen when either Ast or d2 is zero. The value from
-            // the formula above is the same in both branches.
+            // The singly reinforced text is chosen when either Ast or d2 is zero; Ast is zero then.
             if (Ast == 0 || d2 == 0)
             {
                 strbBalancedMomentMrb.AppendFormat("For a singly reinforced beam with a layer of FRP bonded to the tension face, the strain and stress distribution will vary as shown in Figure below.The stress distribution shown are based on the BS 8110 models for concrete and steel.\n");

@@ -18,7 +18,7 @@ namespace FRP_Slab.Specifications.ConcreteClass
         private double fctk005;
         private double fctk095;
         /// <summary>
-        /// douEcm is stored in thousands of the stress unit. For C 30/37 it is 32.0, while doufck
+        /// douEcm is stored in thousands of the stress unit. For C 30/37 it is 33.0, while doufck
         /// is 30.0 in the base unit.
         /// </summary>
         private double Ecm;
@@ -146,7 +146,7 @@ namespace FRP_Slab.Specifications.ConcreteClass
             listSepcificationOfConcrete.Add(new SpecificationOfConcrete() { strClassConcrete = "C 16/20", doufck = 16.0, doufckcube = 20.0, doufcm = 24.0, doufctm = 1.9, doufctk005 = 1.3, doufctk095 = 2.5, douEcm = 29.0, douec1 = 1.9, douecu1 = 3.5, douec2 = 2.0, douecu2 = 3.5, doun = 2.0, douec3 = 1.75, douecu3 = 3.5 });
             listSepcificationOfConcrete.Add(new SpecificationOfConcrete() { strClassConcrete = "C 20/25", doufck = 20.0, doufckcube = 25.0, doufcm = 28.0, doufctm = 2.2, doufctk005 = 1.5, doufctk095 = 2.9, douEcm = 30.0, douec1 = 2.0, douecu1 = 3.5, douec2 = 2.0, douecu2 = 3.5, doun = 2.0, douec3 = 1.75, douecu3 = 3.5 });
             listSepcificationOfConcrete.Add(new SpecificationOfConcrete() { strClassConcrete = "C 25/30", doufck = 25.0, doufckcube = 30.0, doufcm = 33.0, doufctm = 2.6, doufctk005 = 1.8, doufctk095 = 3.3, douEcm = 31.0, douec1 = 2.1, douecu1 = 3.5, douec2 = 2.0, douecu2 = 3.5, doun = 2.0, douec3 = 1.75, douecu3 = 3.5 });
-            listSepcificationOfConcrete.Add(new SpecificationOfConcrete() { strClassConcrete = "C 30/37", doufck = 30.0, doufckcube = 37.0, doufcm = 38.0, doufctm = 2.9, doufctk005 = 2.0, doufctk095 = 3.8, douEcm = 32.0, douec1 = 2.2, douecu1 = 3.5, douec2 = 2.0, douecu2 = 3.5, doun = 2.0, douec3 = 1.75, douecu3 = 3.5 });
+            listSepcificationOfConcrete.Add(new SpecificationOfConcrete() { strClassConcrete = "C 30/37", doufck = 30.0, doufckcube = 37.0, doufcm = 38.0, doufctm = 2.9, doufctk005 = 2.0, doufctk095 = 3.8, douEcm = 33.0, douec1 = 2.2, douecu1 = 3.5, douec2 = 2.0, douecu2 = 3.5, doun = 2.0, douec3 = 1.75, douecu3 = 3.5 });
             listSepcificationOfConcrete.Add(new SpecificationOfConcrete() { strClassConcrete = "C 35/45", doufck = 35.0, doufckcube = 45.0, doufcm = 43.0, doufctm = 3.2, doufctk005 = 2.2, doufctk095 = 4.2, douEcm = 34.0, douec1 = 2.25, douecu1 = 3.5, douec2 = 2.0, douecu2 = 3.5, doun = 2.0, douec3 = 1.75, douecu3 = 3.5 });
             listSepcificationOfConcrete.Add(new SpecificationOfConcrete() { strClassConcrete = "C 40/50", doufck = 40.0, doufckcube = 50.0, doufcm = 48.0, doufctm = 3.5, doufctk005 = 2.5, doufctk095 = 4.6, douEcm = 35.0, douec1 = 2.3, douecu1 = 3.5, douec2 = 2.0, douecu2 = 3.5, doun = 2.0, douec3 = 1.75, douecu3 = 3.5 });
             listSepcificationOfConcrete.Add(new SpecificationOfConcrete() { strClassConcrete = "C 45/55", doufck = 45.0, doufckcube = 55.0, doufcm = 53.0, doufctm = 3.8, doufctk005 = 2.7, doufctk095 = 4.9, douEcm = 36.0, douec1 = 2.4, douecu1 = 3.5, douec2 = 2.0, douecu2 = 3.5, doun = 2.0, douec3 = 1.75, douecu3 = 3.5 });

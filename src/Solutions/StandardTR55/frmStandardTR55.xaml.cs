@@ -163,9 +163,8 @@ namespace FRP_Slab.Solutions.StandardTR55
             Aftotal = n * VariableOfFRP.CrossSectionalA;
             Map = AfOfFRP.MrAreaOfFRP(Mrb, M, Mo, Aftotal, Asb, d1, Ast, d2) /Math.Pow(10,6);
 
-            // This handler needs strictly more area than required. If the applied area exactly
-            // equals A_f, Next stays disabled.
-            if (Aftotal > Afd)
+            // As in the constructor, an applied area equal to A_f is enough.
+            if (Aftotal >= Afd)
             {
                 btnNext.IsEnabled = true;
                 txtFailResults.Text = "";

@@ -413,15 +413,13 @@ namespace FRP_Slab.Solutions.StandardACI440
         public void Step2()
         {
             //BETA1
-            if (fc > 17 && fc < 28)
+            if (fc <= 28)
             {
                 beta1 = 0.85;
             }
             else
             {
-                // The linear drop for stronger concrete is clamped below at 0.65. At or below 17
-                // MPa this branch also runs and gives a value above 0.85. For example, fc = 14
-                // gives 1.05 - 0.05*14/6.9 ≈ 0.949.
+                // The linear drop for stronger concrete is clamped below at 0.65.
                 beta1 = 1.05 - 0.05 * fc / 6.9;
                 if (beta1 <= 0.65)
                 {
@@ -435,9 +433,9 @@ namespace FRP_Slab.Solutions.StandardACI440
             strbStep.AppendFormat("β_1 from ACI 318-05, section 10.2.7.3: ");
             // This repeats the condition used for the calculation so that the report text matches
             // the branch taken.
-            if (fc > 17 && fc < 28)
+            if (fc <= 28)
             {
-                strbStep.AppendFormat("17 Mpa < f_c' < 28 Mpa\n");
+                strbStep.AppendFormat("f_c' ≤ 28 Mpa\n");
                 strbStep.AppendFormat("\tβ_1\t= 0.85\n");
             }
             else
@@ -787,9 +785,8 @@ namespace FRP_Slab.Solutions.StandardACI440
             strbStep.AppendFormat("Where:\t+ ε_t = ε_s = {0} is the net tensile strain in extreme tension steel at nominal strength, as defined in ACI 318-05.\n", es.ToString("f4"));
             strbStep.AppendFormat("      \t+ ε_sy is the net tensile strain in extreme tension steel at nominal strength, as defined in ACI 318-05.\n", es.ToString("f4"));
             strbStep.AppendFormat("      \t\tε_sy = f_sy / E_s  = {0} / {1} = {2}\n", fy.ToString("f0"), Es.ToString("f0"), ey.ToString("f4"));
-            // The report uses a strict comparison here while the calculation uses >=. At exactly
-            // 0.005 the text takes the middle branch even though phi is 0.9.
-            if (et > 0.005)
+            // The same comparisons as the calculation above, so the text states the phi used.
+            if (et >= 0.005)
             {
                 strbStep.AppendFormat("So,   \tε_t = {0} ≥ 0.005 ⇒ ϕ = 0.90\n", et.ToString("f4"));
             }
@@ -946,17 +943,16 @@ namespace FRP_Slab.Solutions.StandardACI440
         public int NumberOfFRPStrip()
         {
             // Strip counts are tried from one upward until all three checks pass. The search stops
-            // at the first count that is not below b/bf, the number of strips that fit across the
-            // width.
+            // at the last count that fits across the width, b/bf strips.
             int Nb = 1;
             Nb = 1;
-            while (Nb < b / bf)
+            while (Nb <= b / bf)
             {
                 InputNumberStripFRP(Nb);
                 Output();
                 // Brush comparison works by reference, because the steps assign the shared
                 // Brushes.Red and Brushes.Green instances.
-                if (lblResultMn.Foreground == Brushes.Red || lblResultffs.Foreground==Brushes.Red || lblResultfss.Foreground==Brushes.Red)
+                if ((lblResultMn.Foreground == Brushes.Red || lblResultffs.Foreground==Brushes.Red || lblResultfss.Foreground==Brushes.Red) && Nb + 1 <= b / bf)
                 {
                     Nb = Nb + 1;
                 }
@@ -965,8 +961,7 @@ namespace FRP_Slab.Solutions.StandardACI440
                     break;
                 }
             }
-            // If no count below b/bf passes, Nb ends at the first count that is not below b/bf.
-            // That count is returned without the checks having been run for it.
+            // If no count that fits passes, Nb is the last count that fits, checked and failing.
             NumberStripFRP = Nb;
             return (int)NumberStripFRP;
         }

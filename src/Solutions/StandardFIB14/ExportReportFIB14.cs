@@ -94,7 +94,7 @@ namespace FRP_Slab.Solutions.StandardFIB14
             /// </summary>
             printWord.WriteTableValue(VariableOfConc.Class, (int)NumberTable.Concrete, 1, 4);
             printWord.WriteTableValue(VariableOfConc.fck.ToString(), (int)NumberTable.Concrete, 2, 4);
-            printWord.WriteTableValue(VariableOfConc.fck.ToString(), (int)NumberTable.Concrete, 3, 4);
+            printWord.WriteTableValue(VariableOfConc.fcm.ToString(), (int)NumberTable.Concrete, 3, 4);
             printWord.WriteTableValue(VariableOfConc.fckcube.ToString(), (int)NumberTable.Concrete, 4, 4);
 
             /// <summary>

@@ -465,7 +465,8 @@ namespace FRP_Slab.Solutions.StandardFIB14
             double eta = 0.85;
             // Math.Min returns one of its two arguments exactly, which is why the equality test
             // below can detect that debonding governs.
-            efd = Math.Min(eP1, (eta * efu / yf));
+            // efu is already divided by γ_f in Step1.
+            efd = Math.Min(eP1, (eta * efu));
             strbStep.AppendFormat("\nSTEP 4: DETERMINE THE DESIGN STRAIN OF THE FRP SYSTEM.\n");
             strbStep.AppendFormat("The design strain of FRP accounting for debonding failure mode ε_fd  is calculated using ");
             strbStep.AppendFormat("(Eq.4 from “EBR FRP STRENGTHENING OF RC STRUCTURES – PROPOSAL OF DESIGN APPROACH TAILORED FOR POLISH REALITY” ");
@@ -473,9 +474,9 @@ namespace FRP_Slab.Solutions.StandardFIB14
             strbStep.AppendFormat("\tε_fdd\t= 0.7 / sqrt( γ_c ) x  sqrt[sqrt( f_ck x f_ctm ) / ( t_f x E_f )]\n");
             strbStep.AppendFormat("\t     \t= 0.7 / sqrt( {0} ) x  sqrt[sqrt( {1} x {2} ) / ( {3} x {4} )]\n", yc, fck, fctm, tf, Ef);
             strbStep.AppendFormat("\t     \t= {0} (mm/mm)\n", eP1.ToString("f4"));
-            strbStep.AppendFormat("\t( η x ε_fu ) / γ_f = ( {0} x {1} ) / {2} = {3}\n", eta, efu.ToString("f4"), yf, (eta * efu / yf).ToString("f4"));
+            strbStep.AppendFormat("\tη x ε_fu = {0} x {1} = {2}\n", eta, efu.ToString("f4"), (eta * efu).ToString("f4"));
             strbStep.AppendFormat("\tWith: η = {0} - coefficient depending on conditions of exposure.\n", eta);
-            strbStep.AppendFormat("\tε_fd \t= min[ε_fdd,( η x ε_fu ) / γ_f]\n");
+            strbStep.AppendFormat("\tε_fd \t= min[ε_fdd, η x ε_fu]\n");
             strbStep.AppendFormat("\t     \t= {0} (mm/mm)\n", efd.ToString("f4"));
             if (efd == eP1)
             {
@@ -857,23 +858,24 @@ namespace FRP_Slab.Solutions.StandardFIB14
 
 
         /// <summary>
-        /// Tries 1, 2, 3… strips while j &lt; b/bf, running a full calculation each time, and stops
+        /// Tries 1, 2, 3… strips while j &lt;= b/bf, running a full calculation each time, and stops
         /// at the first count that is not marked red. For example, b = 1000 and bf = 100 allow j =
-        /// 1 to 9.
+        /// 1 to 10.
         /// </summary>
         public int NumberOfFRPStrip()
         {
             int j = 1;
-            for (j = 1; j < (b / bf); j++)
+            for (j = 1; j <= (b / bf); j++)
             {
                 InputNumberStripFRP(j);
                 Output();
-                // Compares against the shared Brushes.Red instance that Step12 assigns.
-                if (lblResult.Foreground != Brushes.Red) break;
+                // Compares against the shared Brushes.Red instance that Step12 assigns. The last
+                // count that fits stops the search too.
+                if (lblResult.Foreground != Brushes.Red || j + 1 > b / bf) break;
             }
 
-            // If no count passes, j ends at the first integer not below b/bf. The fields and
-            // report then hold the last count that was run, not j.
+            // If no count passes, j is the last count that fits, which was run and failed; the
+            // fields and report hold it.
             NumberStripFRP = j;
             return Convert.ToInt16(NumberStripFRP);
         }

@@ -1310,8 +1310,7 @@ namespace FRP_Slab
         {
             if (VariableOfFile.nameFile != null)
             {
-                LoadDataBin data = new LoadDataBin();
-                data.LoadData(VariableOfFile.nameFile);
+                OpenFile(VariableOfFile.nameFile);
             }           
             DefaultPrograme();
         }
@@ -1322,6 +1321,23 @@ namespace FRP_Slab
 
         //path where the file will be saved
         string nameSaveFile;
+
+        /*Open and save a project file; one that cannot be read or written is reported*/
+        private bool OpenFile(string path)
+        {
+            LoadDataBin data = new LoadDataBin();
+            if (data.LoadData(path)) return true;
+            MessageBox.Show("The project could not be opened from " + path, "FRP Slab", MessageBoxButton.OK, MessageBoxImage.Error);
+            return false;
+        }
+
+        private bool SaveFile(string path)
+        {
+            SaveDataBin data = new SaveDataBin();
+            if (data.SaveData(path)) return true;
+            MessageBox.Show("The project could not be saved to " + path, "FRP Slab", MessageBoxButton.OK, MessageBoxImage.Error);
+            return false;
+        }
 
         /*New programe*/
         private void menuNew_Click(object sender, RoutedEventArgs e)
@@ -1341,8 +1357,7 @@ namespace FRP_Slab
             {
                 if (VariableOfFile.nameFile != null)
                 {
-                    SaveDataBin data = new SaveDataBin();
-                    data.SaveData(VariableOfFile.nameFile);                    
+                    if (!SaveFile(VariableOfFile.nameFile)) return;
                 }
                 else
                 {
@@ -1356,8 +1371,7 @@ namespace FRP_Slab
                         // Saves to the chosen path but leaves VariableOfFile.nameFile unset, so a
                         // later Save will ask for a path again.
                         nameSaveFile = dlg.FileName;
-                        SaveDataBin data = new SaveDataBin();
-                        data.SaveData(nameSaveFile);
+                        if (!SaveFile(nameSaveFile)) return;
                     }
                     else
                         return;
@@ -1376,14 +1390,11 @@ namespace FRP_Slab
             openfile.Title = "Open file...";
             bool? resultOpen = openfile.ShowDialog();
 
-            // When the open dialog is cancelled, the form is still refilled from the current
-            // state.
+            // When the open dialog is cancelled, or the file cannot be read, the form is still
+            // refilled from the current state.
             if (resultOpen == true && openfile.FileName != null)
             {                
-                VariableOfFile.nameFile = openfile.FileName;
-
-                LoadDataBin data = new LoadDataBin();
-                data.LoadData(VariableOfFile.nameFile);
+                if (OpenFile(openfile.FileName)) VariableOfFile.nameFile = openfile.FileName;
             }
 
             DefaultPrograme();
@@ -1394,9 +1405,8 @@ namespace FRP_Slab
         {
             if (VariableOfFile.nameFile != null)
             {
-                SaveDataBin data = new SaveDataBin();
-                data.SaveData(VariableOfFile.nameFile);
-                MessageBox.Show("Your changes were saved into the program", "FRP Slab", MessageBoxButton.OK, MessageBoxImage.Information);
+                if (SaveFile(VariableOfFile.nameFile))
+                    MessageBox.Show("Your changes were saved into the program", "FRP Slab", MessageBoxButton.OK, MessageBoxImage.Information);
             }
             else
             {
@@ -1416,8 +1426,7 @@ namespace FRP_Slab
             if (result == true && dlg.FileName != null)
             {
                 nameSaveFile = dlg.FileName;
-                SaveDataBin data = new SaveDataBin();
-                data.SaveData(nameSaveFile);
+                if (!SaveFile(nameSaveFile)) return;
                 // Only Save As records the path and updates the title, so later Saves go straight
                 // to this file.
                 VariableOfFile.nameFile = nameSaveFile;
@@ -1445,8 +1454,7 @@ namespace FRP_Slab
             {
                 if (VariableOfFile.nameFile != null)
                 {
-                    SaveDataBin data = new SaveDataBin();
-                    data.SaveData(VariableOfFile.nameFile);
+                    if (!SaveFile(VariableOfFile.nameFile)) e.Cancel = true;
                 }
                 else
                 {
@@ -1458,10 +1466,9 @@ namespace FRP_Slab
                     if (result1 == true && dlg.FileName != null)
                     {
                         nameSaveFile = dlg.FileName;
-                        SaveDataBin data = new SaveDataBin();
                         // Saves without recording the path, which is harmless here because the
-                        // window is closing.
-                        data.SaveData(nameSaveFile);
+                        // window is closing; a save that fails keeps it open.
+                        if (!SaveFile(nameSaveFile)) e.Cancel = true;
                     }
                     else { e.Cancel = true; }
                 }

@@ -165,15 +165,16 @@ namespace FRP_Slab.Load_and_Save_File
         public DataBin.Drawing dataDrawing = new DataBin.Drawing();
         /// <summary>
         /// Load order must match the write order in SaveDataBin.SaveData exactly, because the
-        /// objects sit one after another in the stream with no names or keys.
+        /// objects sit one after another in the stream with no names or keys. Returns false, with
+        /// the globals untouched, when the file cannot be read.
         /// </summary>
-        public void LoadData(string FilePath)
+        public bool LoadData(string FilePath)
         {
             // Create instance of FileStream
             try
             {
-                // FileMode.Open throws FileNotFoundException, a subclass of IOException, when the
-                // file is missing, so the catch below takes that case too.
+                // A missing, locked or unreadable file, or one that is not a project file, throws
+                // here and is caught below.
                 using (Stream openFileStream = new FileStream(FilePath, FileMode.Open))
                 {
                     var deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
@@ -182,7 +183,7 @@ namespace FRP_Slab.Load_and_Save_File
                     deserializer.Binder = new DataBinBinder();
 
                     // Each cast fails with InvalidCastException if the file's objects are in
-                    // another order; that exception is not an IOException and leaves this method.
+                    // another order.
                     dataInformation = (DataBin.Information)deserializer.Deserialize(openFileStream);
                     dataDesignCode = (DataBin.DesignCode)deserializer.Deserialize(openFileStream);
                     dataGeometry = (DataBin.CrossSectionGeometry)deserializer.Deserialize(openFileStream);
@@ -195,13 +196,10 @@ namespace FRP_Slab.Load_and_Save_File
                 }
                 
             }
-            catch (IOException ex)
+            catch (Exception)
             {
-
+                return false;
             }
-            // This runs even after a caught IOException. Blocks read before the failure keep their
-            // file values, and the rest keep their previous contents, which are empty defaults on
-            // a new instance. Either way they overwrite the current globals.
             LoadDataInformation();
             LoadDataDesignCode();
             LoadDataGeometry();
@@ -210,6 +208,7 @@ namespace FRP_Slab.Load_and_Save_File
             LoadDataConcrete();
             LoadDataSteel();
             LoadDataDrawing();
+            return true;
         }
 
         /// <summary>

@@ -21,9 +21,9 @@ namespace FRP_Slab.Load_and_Save_File
         private DataBin.Drawing dataDrawing = new DataBin.Drawing();
         /// <summary>
         /// The globals are copied before the file is opened, so the snapshot shows the state at the
-        /// time of the call.
+        /// time of the call. Returns false when the file cannot be written.
         /// </summary>
-        public void SaveData(string FilePath)
+        public bool SaveData(string FilePath)
         {
             SaveDataInformation();
             SaveDataDesignCode();
@@ -37,8 +37,8 @@ namespace FRP_Slab.Load_and_Save_File
             // Create instance of FileStream
             try
             {
-                // FileMode.Create truncates an existing file. An IOException part-way through
-                // leaves a partial file that LoadData cannot read in full.
+                // FileMode.Create truncates an existing file. An error part-way through leaves a
+                // partial file that LoadData cannot read in full, and SaveData returns false.
                 using (Stream openFileStream = new FileStream(FilePath, FileMode.Create))
                 {
                     var binFormatter = new BinaryFormatter();
@@ -55,9 +55,11 @@ namespace FRP_Slab.Load_and_Save_File
                 }
 
             }
-            catch (IOException ex)
+            catch (Exception)
             {
+                return false;
             }
+            return true;
         }
 
         public void SaveDataInformation()

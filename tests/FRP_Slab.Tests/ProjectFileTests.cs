@@ -35,11 +35,19 @@ namespace FRP_Slab.Tests
         }
 
         /// <summary>
-        /// Loading a file that does not exist copies fresh, empty blocks into every field.
+        /// A new LoadDataBin holds empty blocks; copying them in clears every field.
         /// </summary>
         static void Clear()
         {
-            new LoadDataBin().LoadData(Path.Combine(Path.GetTempPath(), "frp-slab-missing.frp"));
+            LoadDataBin empty = new LoadDataBin();
+            empty.LoadDataInformation();
+            empty.LoadDataDesignCode();
+            empty.LoadDataGeometry();
+            empty.LoadDataFRP();
+            empty.LoadDataBendingMoment();
+            empty.LoadDataConcrete();
+            empty.LoadDataSteel();
+            empty.LoadDataDrawing();
         }
 
         [Fact]
@@ -47,11 +55,11 @@ namespace FRP_Slab.Tests
         {
             string file = Path.GetTempFileName();
             SetAll();
-            new SaveDataBin().SaveData(file);
+            Assert.True(new SaveDataBin().SaveData(file));
             Clear();
             Assert.Null(VariableOfInformation.Project);
 
-            new LoadDataBin().LoadData(file);
+            Assert.True(new LoadDataBin().LoadData(file));
             File.Delete(file);
 
             Assert.Equal("Bridge deck", VariableOfInformation.Project);
@@ -96,23 +104,24 @@ namespace FRP_Slab.Tests
         }
 
         [Fact]
-        public void MissingFileLoadsEmptyValuesWithoutThrowing()
+        public void FilesThatCannotBeReadOrWrittenSayFalseAndLeaveTheProject()
         {
+            string notAProject = Path.GetTempFileName();
+            File.WriteAllText(notAProject, "not a project");
             SetAll();
 
-            Clear();
+            Assert.False(new LoadDataBin().LoadData(Path.Combine(Path.GetTempPath(), "frp-slab-missing.frp")));
+            Assert.False(new LoadDataBin().LoadData(notAProject));
+            Assert.False(new SaveDataBin().SaveData(Path.Combine(notAProject, "project.frp")));
+            File.Delete(notAProject);
 
-            Assert.Null(VariableOfInformation.Project);
-            Assert.Null(VariableOfDesignCode.Standard);
-            Assert.Null(VariableOfFRP.Type);
-            Assert.Null(VariableOfConc.Class);
-            Assert.Null(VariableOfDrawing.SectionOfMember);
-            Assert.Equal(0, VariableOfCrossSectionGeometry.SlabWidth);
-            Assert.Equal(0, VariableOfBendingMoment.MomentRD);
-            Assert.Equal(0, VariableOfResult.NumberOfStrips);
-            Assert.Equal(0, VariableOfSteel.fyk);
-            Assert.False(VariableOfSteel.checkAreaBottomSteel);
-            Assert.Equal(0, VariableOfDrawing.DistBetBeam);
+            Assert.Equal("Bridge deck", VariableOfInformation.Project);
+            Assert.Equal("TR 55", VariableOfDesignCode.Standard);
+            Assert.Equal(1000, VariableOfCrossSectionGeometry.SlabWidth);
+            Assert.Equal(40, VariableOfBendingMoment.MomentRD);
+            Assert.Equal(3, VariableOfResult.NumberOfStrips);
+            Assert.True(VariableOfSteel.checkAreaBottomSteel);
+            Assert.Equal(4000, VariableOfDrawing.DistBetBeam);
         }
     }
 }

@@ -113,8 +113,10 @@ namespace FRP_Slab
 
 
             // Setting Text selects the matching list item, and that raises SelectionChanged, which
-            // resets results and writes the code's default coefficients into the boxes and the
-            // Variable classes, so the stored coefficients are read before it.
+            // resets results and writes the code's default coefficients and required moment into
+            // the boxes and the Variable classes, so the stored values are read before it and
+            // written back after it.
+            double storedMrd = VariableOfBendingMoment.MomentRD;
             double storedYmf = VariableOfFRP.PartialCoef;
             double storedFieConc = VariableOfConc.CreepCoef;
             double storedYmc = VariableOfConc.PartialCoef;
@@ -125,7 +127,7 @@ namespace FRP_Slab
             cboTypeSealStrip.Text = VariableOfFRP.Type;
             // Set after the combo boxes, so the stored coefficient replaces whatever the
             // design-code handler wrote into ymf.
-            ymf = storedYmf;
+            ymf = VariableOfFRP.PartialCoef = storedYmf;
 
             /*Input Geometry*/
             width = VariableOfCrossSectionGeometry.SlabWidth;
@@ -133,17 +135,17 @@ namespace FRP_Slab
 
             /*Input Bending Moment*/
             Mo = VariableOfBendingMoment.MomentO;
-            Mrd = VariableOfBendingMoment.MomentRD;
+            Mrd = VariableOfBendingMoment.MomentRD = storedMrd;
 
             /*Input Concrete*/
             cboClassConc.Text = VariableOfConc.Class;
-            fieConc = storedFieConc;
-            ymc = storedYmc;
+            fieConc = VariableOfConc.CreepCoef = storedFieConc;
+            ymc = VariableOfConc.PartialCoef = storedYmc;
 
             /*Input Steel Bars*/
             Es = VariableOfSteel.Es;
             fyk = VariableOfSteel.fyk;
-            yms = storedYms;
+            yms = VariableOfSteel.PartialCoef = storedYms;
 
             // Setting IsChecked raises Checked or Unchecked, and those handlers write the flag
             // back to VariableOfSteel and enable or disable the bottom-bar boxes.
@@ -293,8 +295,9 @@ namespace FRP_Slab
         private void cboDesignCode_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             CheckValueChanged();
-            // Throws when SelectedValue is null or not a SpecificationOfDesignCode, because the
-            // member is read straight off the cast.
+            // A text that matches no item, such as a project saved before a code was chosen,
+            // clears the selection; nothing is read then.
+            if (cboDesignCode.SelectedValue == null) return;
             VariableOfDesignCode.Standard = (cboDesignCode.SelectedValue as SpecificationOfDesignCode).strStandard;
             // Must run after Standard is stored, because calculateMoment picks the load factors
             // from Standard.
@@ -365,12 +368,13 @@ namespace FRP_Slab
         #region BS
 
         /// <summary>
-        /// Copies every property of the chosen strip into VariableOfFRP; a null or wrongly typed
-        /// selection throws at the first cast.
+        /// Copies every property of the chosen strip into VariableOfFRP; a cleared selection copies
+        /// nothing.
         /// </summary>
         private void cboTypeSealStrip_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             CheckValueChanged();
+            if (cboTypeSealStrip.SelectedValue == null) return;
             VariableOfFRP.Type = (cboTypeSealStrip.SelectedValue as SpecificationOfBS).strTypeBS;
             VariableOfFRP.TensileModulus = (cboTypeSealStrip.SelectedValue as SpecificationOfBS).douTensileModulus;
             VariableOfFRP.TensileStrength = (cboTypeSealStrip.SelectedValue as SpecificationOfBS).douTensileStrength;
@@ -661,8 +665,9 @@ namespace FRP_Slab
         private void cboClassConc_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             CheckValueChanged();
-            // Copies the full property set of the chosen concrete class; a null selection throws
-            // at the first cast.
+            // Copies the full property set of the chosen concrete class; a cleared selection
+            // copies nothing.
+            if (cboClassConc.SelectedValue == null) return;
             VariableOfConc.Class  = (cboClassConc.SelectedValue as SpecificationOfConcrete).strClassConcrete;
             VariableOfConc.fck = (cboClassConc.SelectedValue as SpecificationOfConcrete).doufck;
             VariableOfConc.fckcube = (cboClassConc.SelectedValue as SpecificationOfConcrete).doufckcube;
@@ -784,8 +789,8 @@ namespace FRP_Slab
         /// </summary>
         private void txtSteelElasticModule_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // Throws when the selection is cleared or does not match, because the cast result is
-            // dereferenced.
+            // A cleared selection, from a value that matches no item, keeps the stored modulus.
+            if (txtSteelElasticModule.SelectedValue == null) return;
             Es = (txtSteelElasticModule.SelectedValue as SpecificationOfSteelElasticModule).Es;
             VariableOfSteel.Es = Es;
             CheckValueChanged();
@@ -805,6 +810,7 @@ namespace FRP_Slab
 
         private void txtSteelCharYieldStress_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (txtSteelCharYieldStress.SelectedValue == null) return;
             fyk = (txtSteelCharYieldStress.SelectedValue as SpecificationOfSteelYieldStress).fyk;
             VariableOfSteel.fyk = fyk;
             CheckValueChanged();
@@ -1034,7 +1040,9 @@ namespace FRP_Slab
         private void txtFiBottom_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // intDiameter is an integer widened to double; changing the diameter recomputes the
-            // bottom area at once.
+            // bottom area at once. A text that matches no item (the "0" shown when bottom bars are
+            // off) clears the selection and keeps the stored diameter.
+            if (txtFiBottom.SelectedValue == null) return;
             fiB = (txtFiBottom.SelectedValue as SpecificationOfSteelDiameter).intDiameter;
             VariableOfSteel.fiBottom = fiB;
             AreaOfBottomSteel();
@@ -1050,6 +1058,7 @@ namespace FRP_Slab
 
         private void txtFiBottomDist_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (txtFiBottomDist.SelectedValue == null) return;
             fiBdist = (txtFiBottomDist.SelectedValue as SpecificationOfSteelSpacing).intSpacing;
             VariableOfSteel.fiDistBottom = fiBdist;
             AreaOfBottomSteel();
@@ -1068,6 +1077,7 @@ namespace FRP_Slab
             CheckValueChanged();
             // Reads SelectedItem, unlike the other combo boxes, which read SelectedValue; with no
             // SelectedValuePath both give the same object.
+            if (txtDistSteelBottom.SelectedItem == null) return;
             d1 = (txtDistSteelBottom.SelectedItem as SpecificationOfSteelCoverDist).intCoverDist;
             VariableOfSteel.d1 = d1;
         }

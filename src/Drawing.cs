@@ -217,19 +217,21 @@ namespace FRP_Slab
             dxf.AddEntity(breakLine2);
 
             
-            // The hatch boundary is made of the four outline pieces: the two cut symbols, the top
-            // face and the soffit-and-beams line. Together they enclose the concrete. Changing the
-            // order or shape of arrPointSlab can open this loop.
+            // The hatch boundary is one closed loop through the outline points in order: the top
+            // face, the right cut, the soffit and beams, and the left cut. The break symbols run
+            // past the outline, so they are not part of it.
+            LwPolyline outlineConc = new LwPolyline();
+            for (int i = 0; i <= 11; i++)
+            {
+                outlineConc.Vertexes.Add(new LwPolylineVertex(arrPointSlab[i].Position.X, arrPointSlab[i].Position.Y));
+            }
+            outlineConc.IsClosed = true;
             List<HatchBoundaryPath> boundaryconc = new List<HatchBoundaryPath>
             {
-                new HatchBoundaryPath(new List<EntityObject>{ breakLine1 }),
-                new HatchBoundaryPath(new List<EntityObject>{ SupPortBeamRLine }),
-                new HatchBoundaryPath(new List<EntityObject>{ breakLine2 }),
-                new HatchBoundaryPath(new List<EntityObject>{ SlabLine })
+                new HatchBoundaryPath(new List<EntityObject>{ outlineConc })
             };
-            // The third argument links the hatch to its boundary entities, so those entities must
-            // also be added to the document.
-            Hatch hatch0 = new Hatch(HatchPattern.Line, boundaryconc, true);
+            // The loop is not drawn itself, so the hatch is not linked to it (third argument).
+            Hatch hatch0 = new Hatch(HatchPattern.Line, boundaryconc, false);
             hatch0.Layer = LayerConcHatch;
             hatch0.Pattern.Angle = 45;
             dxf.AddEntity(hatch0);
@@ -403,8 +405,8 @@ namespace FRP_Slab
                 {
                     var ldim2 = new LinearDimension();
                     ldim2.Style = dim100;
-                    ldim2.FirstReferencePoint = new Vector2((arrPointSlab[9].Position.X + arrPointSlab[8].Position.X) / 2 + (Width * i), 0);
-                    ldim2.SecondReferencePoint = new Vector2((arrPointSlab[9].Position.X + arrPointSlab[8].Position.X) / 2 + (Width * (i + 1)), 0);
+                    ldim2.FirstReferencePoint = new Vector2((arrPointSlab[9].Position.X + arrPointSlab[8].Position.X) / 2 + (douBeamAWidth / 2) + (Width * i), 0);
+                    ldim2.SecondReferencePoint = new Vector2((arrPointSlab[9].Position.X + arrPointSlab[8].Position.X) / 2 + (douBeamAWidth / 2) + (Width * (i + 1)), 0);
                     ldim2.UserText = "<>" + "\\X" + douStrip + " strips";
                     ldim2.Offset = 0.35;
                     dxf.AddEntity(ldim2);
@@ -743,8 +745,8 @@ namespace FRP_Slab
                 {
                     var ldim2 = new LinearDimension();
                     ldim2.Style = dim100;
-                    ldim2.FirstReferencePoint = new Vector2((arrPointSlabPlan[4, 1].Position.X + arrPointSlabPlan[4, 2].Position.X) / 2 + (Width * i), arrPointSlabPlan[4, 1].Position.Y);
-                    ldim2.SecondReferencePoint = new Vector2((arrPointSlabPlan[4, 1].Position.X + arrPointSlabPlan[4, 2].Position.X) / 2 + (Width * (i + 1)), ldim2.FirstReferencePoint.Y);
+                    ldim2.FirstReferencePoint = new Vector2((arrPointSlabPlan[4, 1].Position.X + arrPointSlabPlan[4, 2].Position.X) / 2 + (douBeamAWidth / 2) + (Width * i), arrPointSlabPlan[4, 1].Position.Y);
+                    ldim2.SecondReferencePoint = new Vector2((arrPointSlabPlan[4, 1].Position.X + arrPointSlabPlan[4, 2].Position.X) / 2 + (douBeamAWidth / 2) + (Width * (i + 1)), ldim2.FirstReferencePoint.Y);
                     ldim2.UserText = "<>" + "\\X" + douStrip + " strips";
                     ldim2.Offset = 0.35;
                     dxf.AddEntity(ldim2);

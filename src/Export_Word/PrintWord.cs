@@ -2,6 +2,7 @@ using Microsoft.Office.Interop.Word;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 
 namespace FRP_Slab.Export_Word
@@ -25,13 +26,14 @@ namespace FRP_Slab.Export_Word
         }
         public void WriteFields(Dictionary<string, string> Values)
         {
-            foreach (Field field in this.doc.Fields)
+            // The fields are listed first: typing over a field removes it from the live
+            // collection, which would skip the field after it.
+            foreach (Field field in this.doc.Fields.Cast<Field>().ToList())
             {
                 var d = field.Code.Text;
                 // The field name is taken from fixed character offsets, 11 up to the first
-                // backslash. Codes without a backslash, or with a name too short to pass the
-                // check, are matched by their full code text.
-                if (field.Code.Text.IndexOf("\\") - 12 > 11)
+                // backslash. Codes without a backslash are matched by their full code text.
+                if (field.Code.Text.IndexOf("\\") - 12 > 0)
                 {
                     d = field.Code.Text.Substring(11, field.Code.Text.IndexOf("\\") - 12).Trim();
                 }

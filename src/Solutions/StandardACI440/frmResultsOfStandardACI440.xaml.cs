@@ -5,7 +5,7 @@ using FRP_Slab.Export_Word;
 namespace FRP_Slab.Solutions.StandardACI440
 {
     /// <summary>
-    /// Interaction logic for frmResultOfStandardACI440.xaml
+    /// Interaction logic for frmResultsOfStandardACI440.xaml
     /// </summary>
     public partial class frmResultsOfStandardACI440 : Window
     {

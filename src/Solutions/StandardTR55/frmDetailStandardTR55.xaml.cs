@@ -4,7 +4,7 @@ using System.Windows.Controls;
 namespace FRP_Slab.Solutions.StandardTR55
 {
     /// <summary>
-    /// Interaction logic for FrmDetailStandardTR55.xaml
+    /// Interaction logic for frmDetailStandardTR55.xaml
     /// </summary>
     public partial class frmDetailStandardTR55 : Window
     {

@@ -7,7 +7,7 @@ using System.Windows.Controls;
 namespace FRP_Slab.Solutions.StandardTR55
 {
     /// <summary>
-    /// Interaction logic for FrmResultsOfStandardTR55.xaml
+    /// Interaction logic for frmResultsOfStandardTR55.xaml
     /// </summary>
     public partial class frmResultsOfStandardTR55 : Window
     {

@@ -9,7 +9,7 @@ using FRP_Slab.Variables;
 namespace FRP_Slab.Solutions.StandardTR55
 {
     /// <summary>
-    /// Interaksi logic for frmStandardTR55.xaml
+    /// Interaction logic for frmStandardTR55.xaml
     /// </summary>
     public partial class frmStandardTR55 : Window
     {

@@ -214,12 +214,12 @@ namespace FRP_Slab
             /*Load list Build Seal Strip*/
             InputInformationOfBS inputInformationBS = new InputInformationOfBS();
             inputInformationBS.InputSpecificationOfBS();
-            cboTypeSealStrip.ItemsSource = inputInformationBS.listSepcificationOfBS;
+            cboTypeSealStrip.ItemsSource = inputInformationBS.listSpecificationOfBS;
 
             /*Load list Concrete*/
             InputInformationOfConcrete inputInformationConcrete = new InputInformationOfConcrete();
             inputInformationConcrete.InputSpecificationOfConcrete();
-            cboClassConc.ItemsSource = inputInformationConcrete.listSepcificationOfConcrete;
+            cboClassConc.ItemsSource = inputInformationConcrete.listSpecificationOfConcrete;
 
             //==========STEEL==============
 

@@ -19,7 +19,7 @@ namespace FRP_Slab
             // The specification list is rebuilt each time the dialog opens.
             InputInformationOfBS infmBS = new InputInformationOfBS();
             infmBS.InputSpecificationOfBS();
-            cboTypeSealStrip.ItemsSource = infmBS.listSepcificationOfBS;
+            cboTypeSealStrip.ItemsSource = infmBS.listSpecificationOfBS;
             // Setting Text after ItemsSource selects the list entry matching the stored strip
             // type, so the current choice shows when the dialog opens.
             cboTypeSealStrip.Text = VariableOfFRP.Type;

@@ -18,7 +18,7 @@ namespace FRP_Slab
             // The class list is rebuilt on every opening of the dialog.
             InputInformationOfConcrete infm = new InputInformationOfConcrete();
             infm.InputSpecificationOfConcrete();
-            cboClassConc.ItemsSource = infm.listSepcificationOfConcrete;
+            cboClassConc.ItemsSource = infm.listSpecificationOfConcrete;
             // Set after ItemsSource so the stored concrete class selects its entry in the freshly
             // filled list.
             cboClassConc.Text = VariableOfConc.Class;

@@ -17,7 +17,7 @@ namespace FRP_Slab
         private double MomentLiveLoad;
 
         private double MomentService;
-        private double MomentUntrengthenedLimit;
+        private double MomentUnstrengthenedLimit;
         private double MomentFactored;
 
         public frmDeclareMoment()
@@ -41,7 +41,7 @@ namespace FRP_Slab
         {
             MomentService = MomentDeadLoad + MomentLiveLoad;
             // Example: MDL = 10, MLL = 20 gives Ms = 30 and Mus = 1.1*10 + 0.75*20 = 26.
-            MomentUntrengthenedLimit = 1.1 * MomentDeadLoad + 0.75 * MomentLiveLoad;
+            MomentUnstrengthenedLimit = 1.1 * MomentDeadLoad + 0.75 * MomentLiveLoad;
 
             // Load factors depend on the design code; the labels and the formula must change
             // together. TR 55 or FIB: 1.35*10 + 1.50*20 = 43.5; any other code: 1.20*10 + 1.60*20
@@ -60,20 +60,20 @@ namespace FRP_Slab
             }
 
             txtServiceLoadMoment.Text = MomentService.ToString("f2");
-            txtUnstrengthenedMoment.Text = MomentUntrengthenedLimit.ToString("f2");
+            txtUnstrengthenedMoment.Text = MomentUnstrengthenedLimit.ToString("f2");
             txtFactoredMoment.Text = MomentFactored.ToString("f2");
 
             //Check the Unstrengthened Moment
             lblExistingMoment.Text = MomentExisting.ToString("f2");
-            lblUnstrengthenedMoment.Text = MomentUntrengthenedLimit.ToString("f2");
+            lblUnstrengthenedMoment.Text = MomentUnstrengthenedLimit.ToString("f2");
             // An existing capacity M0 at or above Mus clears the warning; only a lower M0 shows
             // it.
-            if(MomentExisting > MomentUntrengthenedLimit)
+            if(MomentExisting > MomentUnstrengthenedLimit)
             {
                 lblCompare.Text = ">";
                 txtWarning.Text = "";
             }
-            else if(MomentExisting == MomentUntrengthenedLimit)
+            else if(MomentExisting == MomentUnstrengthenedLimit)
             {
                 lblCompare.Text = "=";
                 txtWarning.Text = "";
@@ -178,7 +178,7 @@ namespace FRP_Slab
             VariableOfBendingMoment.MomentDeadLoad = MomentDeadLoad;
             VariableOfBendingMoment.MomentLiveLoad = MomentLiveLoad;
             VariableOfBendingMoment.MomentService = MomentService;
-            VariableOfBendingMoment.MomentUnstrengthenedLimit = MomentUntrengthenedLimit;
+            VariableOfBendingMoment.MomentUnstrengthenedLimit = MomentUnstrengthenedLimit;
             // The factored moment is stored as MomentRD.
             VariableOfBendingMoment.MomentRD = MomentFactored;
 

@@ -25,7 +25,7 @@ namespace FRP_Slab.Tests
 
             InputInformationOfConcrete concretes = new InputInformationOfConcrete();
             concretes.InputSpecificationOfConcrete();
-            SpecificationOfConcrete concrete = concretes.listSepcificationOfConcrete.Single(c => c.strClassConcrete == "C 30/37");
+            SpecificationOfConcrete concrete = concretes.listSpecificationOfConcrete.Single(c => c.strClassConcrete == "C 30/37");
             VariableOfConc.Class = concrete.strClassConcrete;
             VariableOfConc.fck = concrete.doufck;
             VariableOfConc.Ecm = concrete.douEcm;
@@ -35,7 +35,7 @@ namespace FRP_Slab.Tests
 
             InputInformationOfBS strips = new InputInformationOfBS();
             strips.InputSpecificationOfBS();
-            SpecificationOfBS strip = strips.listSepcificationOfBS.Single(s => s.strTypeBS == "1CF 512");
+            SpecificationOfBS strip = strips.listSpecificationOfBS.Single(s => s.strTypeBS == "1CF 512");
             VariableOfFRP.Type = strip.strTypeBS;
             VariableOfFRP.TensileModulus = strip.douTensileModulus;
             VariableOfFRP.ElongationAtBreak = strip.douElongationAtBreak;

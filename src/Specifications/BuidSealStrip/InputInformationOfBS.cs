@@ -14,7 +14,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
         /// Order of entries is the order products are added below; nothing sorts or deduplicates
         /// this list.
         /// </summary>
-        public List<SpecificationOfBS> listSepcificationOfBS = new List<SpecificationOfBS>();
+        public List<SpecificationOfBS> listSpecificationOfBS = new List<SpecificationOfBS>();
         #endregion
 
         #region メソッド
@@ -25,7 +25,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
         {
             // In every entry the cross-sectional area equals thickness times width, e.g. 1.2 x 50
             // = 60; keep that true when adding or editing a product.
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "1CF 512",
                 douTensileModulus = 165,
@@ -38,7 +38,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 strRollLength = "100-250"
             });
             // Same fibre grade as the first entry, only thicker: 1.4 x 50 = 70.
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "1CF 514",
                 douTensileModulus = 165,
@@ -50,7 +50,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 douCrossSectionalA = 70,
                 strRollLength = "100-250"
             });
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "1CF 614",
                 douTensileModulus = 165,
@@ -62,7 +62,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 douCrossSectionalA = 84,
                 strRollLength = "100-250"
             });
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "1CF 812",
                 douTensileModulus = 165,
@@ -76,7 +76,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
             });
             // Roll length is free text, not a number; from this width upward the range shown is
             // "100-150" rather than "100-250".
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "1CF 814",
                 douTensileModulus = 165,
@@ -88,7 +88,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 douCrossSectionalA = 112,
                 strRollLength = "100-150"
             });
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "1CF 914",
                 douTensileModulus = 165,
@@ -100,7 +100,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 douCrossSectionalA = 126,
                 strRollLength = "100-150"
             });
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "1CF 1012",
                 douTensileModulus = 165,
@@ -112,7 +112,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 douCrossSectionalA = 120,
                 strRollLength = "100-150"
             });
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "1CF 1014",
                 douTensileModulus = 165,
@@ -124,7 +124,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 douCrossSectionalA = 140,
                 strRollLength = "100-150"
             });
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "1CF 1212",
                 douTensileModulus = 165,
@@ -136,7 +136,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 douCrossSectionalA = 144,
                 strRollLength = "100-150"
             });
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "1CF 1214",
                 douTensileModulus = 165,
@@ -150,7 +150,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
             });
             // The 2CF entries carry a different modulus, strength, density and elongation;
             // thickness is 1.4 for all of them, so area is 1.4 times width, e.g. 1.4 x 50 = 70.
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "2CF 514",
                 douTensileModulus = 210,
@@ -162,7 +162,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 douCrossSectionalA = 70,
                 strRollLength = "100-250"
             });
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "2CF 614",
                 douTensileModulus = 210,
@@ -174,7 +174,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 douCrossSectionalA = 84,
                 strRollLength = "100-250"
             });
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "2CF 814",
                 douTensileModulus = 210,
@@ -186,7 +186,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 douCrossSectionalA = 112,
                 strRollLength = "100-150"
             });
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "2CF 914",
                 douTensileModulus = 210,
@@ -198,7 +198,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 douCrossSectionalA = 126,
                 strRollLength = "100-150"
             });
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "2CF 1014",
                 douTensileModulus = 210,
@@ -211,7 +211,7 @@ namespace FRP_Slab.Specifications.BuidSealStrip
                 strRollLength = "100-150"
             });
             // Last entry: 1.4 x 120 = 168.
-            listSepcificationOfBS.Add(new SpecificationOfBS
+            listSpecificationOfBS.Add(new SpecificationOfBS
             {
                 strTypeBS = "2CF 1214",
                 douTensileModulus = 210,

@@ -82,10 +82,10 @@ namespace FRP_Slab
             txtWidthBeamB.Text = douBeamBWidth.ToString();
             txtHeightBeamB.Text = douBeamBHeight.ToString();
 
-            StringBuilder _type = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Summary text in the form "<strips> x <type> per <slab width> (mm)", shared by the
             // FRP result box and the preview label.
-            strFRPResult = _type.AppendFormat("{0} x {1} per {2} (mm)", Variables.VariableOfResult.NumberOfStrips.ToString(), Variables.VariableOfFRP.Type, Variables.VariableOfCrossSectionGeometry.SlabWidth.ToString()).ToString();
+            strFRPResult = sb.AppendFormat("{0} x {1} per {2} (mm)", Variables.VariableOfResult.NumberOfStrips.ToString(), Variables.VariableOfFRP.Type, Variables.VariableOfCrossSectionGeometry.SlabWidth.ToString()).ToString();
             txtResultFRP.Text = strFRPResult;
 
             strFRPType = Variables.VariableOfFRP.Type;
@@ -452,8 +452,8 @@ namespace FRP_Slab
             // Count and pitch are published before Drawing reads them during export.
             Variables.VariableOfResult.TotalNumberOfStrips = douFRPTotalNumber;
             Variables.VariableOfResult.DistOfStrips = douFRPDist;
-            Drawing frmDrawing = new Drawing();
-            frmDrawing.Exporting(douDistBetBeam, douLengthSlab, douSlabDepth, douBeamAWidth, douBeamAHeight, douBeamBWidth, douBeamBHeight);
+            Drawing drawing = new Drawing();
+            drawing.Exporting(douDistBetBeam, douLengthSlab, douSlabDepth, douBeamAWidth, douBeamAHeight, douBeamBWidth, douBeamBHeight);
         }
 
         /// <summary>

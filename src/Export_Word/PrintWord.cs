@@ -30,19 +30,19 @@ namespace FRP_Slab.Export_Word
             // collection, which would skip the field after it.
             foreach (Field field in this.doc.Fields.Cast<Field>().ToList())
             {
-                var d = field.Code.Text;
+                var fieldName = field.Code.Text;
                 // The field name is taken from fixed character offsets, 11 up to the first
                 // backslash. Codes without a backslash are matched by their full code text.
                 if (field.Code.Text.IndexOf("\\") - 12 > 0)
                 {
-                    d = field.Code.Text.Substring(11, field.Code.Text.IndexOf("\\") - 12).Trim();
+                    fieldName = field.Code.Text.Substring(11, field.Code.Text.IndexOf("\\") - 12).Trim();
                 }
-                if (Values.ContainsKey(d))
+                if (Values.ContainsKey(fieldName))
                 {
                     // The field is replaced by typing over the selection, which moves the Word
                     // cursor.
                     field.Select();
-                    this.app.Selection.TypeText(Values[d]);
+                    this.app.Selection.TypeText(Values[fieldName]);
                 }
             }
         }

@@ -658,12 +658,12 @@ namespace FRP_Slab.Solutions.StandardFIB14
         /// </summary>
         public void Step9()
         {
-            double Loop = x;
+            double x0 = x;
             double x2 = 0;
             int i = 1;
             while (true)
             {
-                double x1 = Loop;
+                double x1 = x0;
                 x2 = Step8(x1);
                 if (i == 1)
                 {
@@ -684,11 +684,11 @@ namespace FRP_Slab.Solutions.StandardFIB14
                 {
                     if (i < 20)
                     {
-                        Loop = x2;
+                        x0 = x2;
                     }
                     else
                     {
-                        Loop = (x1 + x2) / 2;
+                        x0 = (x1 + x2) / 2;
                     }
                 }
                 i = i + 1;
@@ -752,12 +752,12 @@ namespace FRP_Slab.Solutions.StandardFIB14
         /// </summary>
         public void Step11()
         {
-            double Loop = x;
+            double x0 = x;
             double x2 = 0;
             int i = 0;
             while (true)
             {
-                double x1 = Loop;
+                double x1 = x0;
                 x2 = Step10(x1);
                 if (i == 0)
                 {
@@ -778,11 +778,11 @@ namespace FRP_Slab.Solutions.StandardFIB14
                 {
                     if (i < 20)
                     {
-                        Loop = x2;
+                        x0 = x2;
                     }
                     else
                     {
-                        Loop = (x1 + x2) / 2;
+                        x0 = (x1 + x2) / 2;
                     }
                 }
                 i = i + 1;

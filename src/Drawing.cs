@@ -204,15 +204,13 @@ namespace FRP_Slab
             }
             dxf.AddEntity(SlabLine);
 
-            LwPolyline breakLine1 = new LwPolyline();
             // Both cut lines get a zig-zag half the slab depth wide and overshoot by a tenth of
             // the depth at each end.
-            breakLine1 = BreakLine(arrPointSlab[0], arrPointSlab[11], douSlabDepth / 2, douSlabDepth / 10);
+            LwPolyline breakLine1 = BreakLine(arrPointSlab[0], arrPointSlab[11], douSlabDepth / 2, douSlabDepth / 10);
             breakLine1.Layer = LayerBreakLine;
             dxf.AddEntity(breakLine1);
 
-            LwPolyline breakLine2 = new LwPolyline();
-            breakLine2 = BreakLine(arrPointSlab[1], arrPointSlab[2], douSlabDepth / 2, douSlabDepth / 10);
+            LwPolyline breakLine2 = BreakLine(arrPointSlab[1], arrPointSlab[2], douSlabDepth / 2, douSlabDepth / 10);
             breakLine2.Layer = LayerBreakLine;
             dxf.AddEntity(breakLine2);
 
@@ -248,9 +246,8 @@ namespace FRP_Slab
                 // Strip centres sit on the soffit line (point 7's y), measured from beam A's face.
                 arrPointFRP[i] = new Point(arrPointSlab[7].Position.X + douFrpOffset + douFRPDist * i, arrPointSlab[7].Position.Y, 0);
 
-                Polyline FRPStrip = new Polyline();
                 // Thickness is drawn 30 times larger so a thin strip is visible at drawing scale.
-                FRPStrip = FRPSection(arrPointFRP[i], douFRPWidth, douFRPThickness * 30);
+                Polyline FRPStrip = FRPSection(arrPointFRP[i], douFRPWidth, douFRPThickness * 30);
                 FRPStrip.Layer = LayerFRPLine;
                 dxf.AddEntity(FRPStrip);
             }
@@ -570,24 +567,20 @@ namespace FRP_Slab
             dxf.AddEntity(SupPortBeamLLine312);
 
             // Break Line
-            LwPolyline breakLine1 = new LwPolyline();
             // Break symbols on the plan edges use a fixed 0.3 m zig-zag with no overshoot.
-            breakLine1 = BreakLine(arrPointSlabPlan[0, 0], arrPointSlabPlan[5, 0], 0.3, 0);
+            LwPolyline breakLine1 = BreakLine(arrPointSlabPlan[0, 0], arrPointSlabPlan[5, 0], 0.3, 0);
             breakLine1.Layer = LayerBreakLine;
             dxf.AddEntity(breakLine1);
 
-            LwPolyline breakLine2 = new LwPolyline();
-            breakLine2 = BreakLine(arrPointSlabPlan[0, 5], arrPointSlabPlan[5, 5], 0.3, 0);
+            LwPolyline breakLine2 = BreakLine(arrPointSlabPlan[0, 5], arrPointSlabPlan[5, 5], 0.3, 0);
             breakLine2.Layer = LayerBreakLine;
             dxf.AddEntity(breakLine2);
 
-            LwPolyline breakLine3 = new LwPolyline();
-            breakLine3 = BreakLine(arrPointSlabPlan[5, 0], arrPointSlabPlan[5, 5], 0.3, 0);
+            LwPolyline breakLine3 = BreakLine(arrPointSlabPlan[5, 0], arrPointSlabPlan[5, 5], 0.3, 0);
             breakLine3.Layer = LayerBreakLine;
             dxf.AddEntity(breakLine3);
 
-            LwPolyline breakLine4 = new LwPolyline();
-            breakLine4 = BreakLine(arrPointSlabPlan[0, 0], arrPointSlabPlan[0, 5], 0.3, 0);
+            LwPolyline breakLine4 = BreakLine(arrPointSlabPlan[0, 0], arrPointSlabPlan[0, 5], 0.3, 0);
             breakLine4.Layer = LayerBreakLine;
             dxf.AddEntity(breakLine4);
         }
@@ -600,10 +593,9 @@ namespace FRP_Slab
                 // after FRPSupportSlab.
                 arrPointFRPPlan[i] = new Point(arrPointFRP[i].Position.X, arrPointSlabPlan[2, 0].Position.Y, 0);
 
-                Polyline FRPStrip = new Polyline();
                 // Each strip runs from row 2 down to row 3, the full length between the inner band
                 // edges.
-                FRPStrip = FRPSection(arrPointFRPPlan[i], douFRPWidth, (arrPointSlabPlan[2, 0].Position.Y - arrPointSlabPlan[3, 0].Position.Y));
+                Polyline FRPStrip = FRPSection(arrPointFRPPlan[i], douFRPWidth, (arrPointSlabPlan[2, 0].Position.Y - arrPointSlabPlan[3, 0].Position.Y));
                 FRPStrip.Layer = LayerFRPLine;
                 dxf.AddEntity(FRPStrip);
             }

@@ -217,7 +217,7 @@ namespace FRP_Slab.Solutions.StandardACI440
             ffu1 = Variables.VariableOfFRP.TensileStrength;
             // The modulus input is multiplied by 1000, which suggests it is entered in kN/mm^2 and
             // becomes N/mm^2 here.
-            Ef = (double)Variables.VariableOfFRP.TensileModulus * 1000;
+            Ef = Variables.VariableOfFRP.TensileModulus * 1000;
             // The elongation input is divided by 1000 to get a strain in mm/mm.
             efu1 = Variables.VariableOfFRP.ElongationAtBreak / 1000;
             //INPUT MATERIAL PROERTIES
@@ -945,7 +945,6 @@ namespace FRP_Slab.Solutions.StandardACI440
             // Strip counts are tried from one upward until all three checks pass. The search stops
             // at the last count that fits across the width, b/bf strips.
             int Nb = 1;
-            Nb = 1;
             while (Nb <= b / bf)
             {
                 InputNumberStripFRP(Nb);

@@ -130,8 +130,6 @@ namespace FRP_Slab
             lblSection.Text = txtNameSection.Text;
         }
 
-           // 3<--Check key--->
-
         private void txtDistBeam_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             // Uses the currency decimal separator from the current culture. Double.TryParse uses
@@ -387,7 +385,6 @@ namespace FRP_Slab
             }
         }
 
-// 4<----Button Action---->
         private void btnPropBS_Click(object sender, RoutedEventArgs e)
         {
             frmBuildSealStrip frmFRPBuild = new frmBuildSealStrip();
